@@ -21,6 +21,7 @@ namespace autoUpd
             this.lblProcess = new System.Windows.Forms.Label();
             this.lblPercent = new System.Windows.Forms.Label();
             this.title = new System.Windows.Forms.Label();
+            this.btnCancel = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -77,12 +78,26 @@ namespace autoUpd
             this.title.TabIndex = 11;
             this.title.Text = "CẬP NHẬT CHƯƠNG TRÌNH";
             // 
+            // btnCancel
+            // 
+            this.btnCancel.FlatAppearance.BorderSize = 0;
+            this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnCancel.ForeColor = System.Drawing.Color.White;
+            this.btnCancel.Location = new System.Drawing.Point(290, 2);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(22, 20);
+            this.btnCancel.TabIndex = 12;
+            this.btnCancel.Text = "X";
+            this.btnCancel.UseVisualStyleBackColor = false;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
             // FormLoading
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.DimGray;
             this.ClientSize = new System.Drawing.Size(314, 92);
+            this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.title);
             this.Controls.Add(this.lblPercent);
             this.Controls.Add(this.pictureBox1);
@@ -105,5 +120,6 @@ namespace autoUpd
         private System.Windows.Forms.Label lblProcess;
         private System.Windows.Forms.Label lblPercent;
         private System.Windows.Forms.Label title;
+        private System.Windows.Forms.Button btnCancel;
     }
 }

@@ -234,7 +234,7 @@ namespace autoUpd
                     addressOutput.Enqueue(versionApp);
                     versionUpdate = new Version(versionApp.number); 
                 }
-                OnStartUpdate();
+                DownloadFile();
             }
             catch (Exception ex)
             {

@@ -1,0 +1,89 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using autoUpd;
+using Ionic.Zip;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Security.Tests
+{
+    public class UpdaterTests : IDisposable
+    {
+        readonly StaticServer server = new StaticServer();
+        readonly string startedMark = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        readonly string folder = Application.StartupPath;
+
+        public UpdaterTests()
+        {
+            CONST.linkXML = server.Url + "UpdateApp.xml";
+            // Stands for the program that the updater starts when it is done: it leaves a mark.
+            File.WriteAllText(Path.Combine(folder, "started.sh"), "#!/bin/sh\ntouch " + startedMark + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(folder, "started.sh")).WaitForExit();
+            CONST.CapBuFileStart = "started.sh";
+        }
+
+        public void Dispose()
+        {
+            server.Dispose();
+            foreach (var file in Directory.GetFiles(folder, "v1.*.txt").Concat(new[] { Path.Combine(folder, CONST.LocalVersionApp), Path.Combine(folder, "started.sh"), startedMark }))
+                File.Delete(file);
+        }
+
+        void Publish(params string[] versions)
+        {
+            var update = new UpdateApp();
+            foreach (var number in versions)
+            {
+                using (var zip = new ZipFile())
+                {
+                    zip.AddEntry("v" + number + ".txt", number);
+                    zip.Save(Path.Combine(server.Folder, "v" + number + ".zip"));
+                }
+                update.item.Add(new VersionApp { number = number, linkUrl = server.Url + "v" + number + ".zip" });
+            }
+            using (var writer = new StreamWriter(Path.Combine(server.Folder, "UpdateApp.xml")))
+                new XmlSerializer(typeof(UpdateApp)).Serialize(writer, update);
+        }
+
+        string[] RunUpdater()
+        {
+            Application.Run(new FormLoading());
+            for (int i = 0; i < 50 && !File.Exists(startedMark); i++)
+                Thread.Sleep(100);
+            Assert.True(File.Exists(startedMark), "the program is started when the update is done");
+            return new FormLoading().LoadLocal().item.Select(v => v.number).ToArray();
+        }
+
+        [Fact]
+        public void NewerVersionsAreUnpackedAndRecorded_AllOfThemWithoutALocalList()
+        {
+            Publish("1.0.0.1", "1.0.0.2");
+
+            Assert.Equal(new[] { "1.0.0.1", "1.0.0.2" }, RunUpdater());
+            Assert.Equal("1.0.0.1", File.ReadAllText(Path.Combine(folder, "v1.0.0.1.txt")));
+            Assert.Equal("1.0.0.2", File.ReadAllText(Path.Combine(folder, "v1.0.0.2.txt")));
+            Assert.False(File.Exists(Path.Combine(folder, "v1.0.0.1.zip")));
+        }
+
+        [Fact]
+        public void OnlyVersionsNewerThanTheLocalListAreTaken()
+        {
+            var local = new UpdateAppLocal();
+            local.item.Add(new VersionAppLocal { number = "1.0.0.2", dateModified = "01/01/2026" });
+            using (var writer = new StreamWriter(Path.Combine(folder, CONST.LocalVersionApp)))
+                new XmlSerializer(typeof(UpdateAppLocal)).Serialize(writer, local);
+            Publish("1.0.0.1", "1.0.0.2", "1.0.0.3");
+
+            Assert.Equal(new[] { "1.0.0.2", "1.0.0.3" }, RunUpdater());
+            Assert.False(File.Exists(Path.Combine(folder, "v1.0.0.1.txt")));
+            Assert.False(File.Exists(Path.Combine(folder, "v1.0.0.2.txt")));
+            Assert.True(File.Exists(Path.Combine(folder, "v1.0.0.3.txt")));
+        }
+    }
+}
