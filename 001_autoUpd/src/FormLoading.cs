@@ -369,7 +369,8 @@ namespace autoUpd
             try
             {
                 System.Diagnostics.Process process = new System.Diagnostics.Process();
-                process.StartInfo.FileName = Application.StartupPath + @"\" + CONST.CapBuFileStart;
+                // Path.Combine, so that under Mono the started program finds the libraries beside it.
+                process.StartInfo.FileName = Path.Combine(Application.StartupPath, CONST.CapBuFileStart);
                 process.Start();
             }
             catch (System.Exception ex)
