@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using autoUpd;
 using Ionic.Zip;
+using PKCS_Standard.common;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,7 +18,10 @@ namespace Security.Tests
     {
         readonly StaticServer server = new StaticServer();
         readonly string startedMark = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        // The updater's folder. In a test that is the test host's folder; PKCS_Standard's update
+        // check looks beside the autoUpd.exe that it uses, here the tests' own output folder.
         readonly string folder = Application.StartupPath;
+        readonly string programFolder = Path.GetDirectoryName(typeof(CONST).Assembly.Location);
 
         public UpdaterTests()
         {
@@ -31,7 +35,7 @@ namespace Security.Tests
         public void Dispose()
         {
             server.Dispose();
-            foreach (var file in Directory.GetFiles(folder, "v1.*.txt").Concat(new[] { Path.Combine(folder, CONST.LocalVersionApp), Path.Combine(folder, "started.sh"), startedMark }))
+            foreach (var file in Directory.GetFiles(folder, "v1.*.txt").Concat(new[] { Path.Combine(folder, CONST.LocalVersionApp), Path.Combine(programFolder, CONST.LocalVersionApp), Path.Combine(folder, "started.sh"), startedMark }))
                 File.Delete(file);
         }
 
@@ -71,19 +75,63 @@ namespace Security.Tests
             Assert.False(File.Exists(Path.Combine(folder, "v1.0.0.1.zip")));
         }
 
+        void WriteLocal(string number, string folder)
+        {
+            var local = new UpdateAppLocal();
+            local.item.Add(new VersionAppLocal { number = number, dateModified = "01/01/2026" });
+            using (var writer = new StreamWriter(Path.Combine(folder, CONST.LocalVersionApp)))
+                new XmlSerializer(typeof(UpdateAppLocal)).Serialize(writer, local);
+        }
+
+        /// <summary>
+        /// The ids of the updater processes that run now (under Mono each is named mono-sgen).
+        /// </summary>
+        static int[] UpdaterProcesses()
+        {
+            return Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(name => name.All(char.IsDigit)).Where(name =>
+            {
+                try { return File.ReadAllText("/proc/" + name + "/cmdline").Contains("autoUpd.exe"); }
+                catch (IOException) { return false; }
+            }).Select(int.Parse).ToArray();
+        }
+
         [Fact]
         public void OnlyVersionsNewerThanTheLocalListAreTaken()
         {
-            var local = new UpdateAppLocal();
-            local.item.Add(new VersionAppLocal { number = "1.0.0.2", dateModified = "01/01/2026" });
-            using (var writer = new StreamWriter(Path.Combine(folder, CONST.LocalVersionApp)))
-                new XmlSerializer(typeof(UpdateAppLocal)).Serialize(writer, local);
+            WriteLocal("1.0.0.2", folder);
             Publish("1.0.0.1", "1.0.0.2", "1.0.0.3");
 
             Assert.Equal(new[] { "1.0.0.2", "1.0.0.3" }, RunUpdater());
             Assert.False(File.Exists(Path.Combine(folder, "v1.0.0.1.txt")));
             Assert.False(File.Exists(Path.Combine(folder, "v1.0.0.2.txt")));
             Assert.True(File.Exists(Path.Combine(folder, "v1.0.0.3.txt")));
+        }
+    
+        [Fact]
+        public void StartHandsOverToTheUpdaterWhenTheServerListsANewerVersion()
+        {
+            WriteLocal("1.0.0.1", programFolder);
+            Publish("1.0.0.1", "1.0.0.2");
+
+            Assert.True(AutoUpdate.Update());
+            int[] started = new int[0];
+            for (int i = 0; i < 50 && started.Length == 0; i++, Thread.Sleep(100))
+                started = UpdaterProcesses();
+            foreach (int id in started)
+                Process.GetProcessById(id).Kill();
+            Assert.NotEmpty(started);
+        }
+
+        [Fact]
+        public void StartOpensTheProgramWhenNothingIsNewerOrTheListCannotBeRead()
+        {
+            WriteLocal("1.0.0.2", programFolder);
+            Publish("1.0.0.1", "1.0.0.2");
+            Assert.False(AutoUpdate.Update());
+
+            CONST.linkXML = server.Url + "missing.xml";
+            Assert.False(AutoUpdate.Update());
+            Assert.Empty(UpdaterProcesses());
         }
     }
 }

@@ -42,10 +42,10 @@ namespace PKCS_Standard
                         {
                             uStatus = frm.InfoCertificate.status;
                             uMaToken = frm.InfoCertificate.maToken;
-                            X509Certificate2 myCert = new X509Certificate2();
                             // A malformed base64 string or certificate throws here, and nothing in
-                            // this handler catches it.
-                            myCert.Import(Convert.FromBase64String(frm.InfoCertificate.base64Cert));
+                            // this handler catches it. Mono's X509Certificate2 is immutable, so the
+                            // certificate is made by the constructor rather than by Import.
+                            X509Certificate2 myCert = new X509Certificate2(Convert.FromBase64String(frm.InfoCertificate.base64Cert));
                             string uUID = net.Pkcs11Admin.Pkcs11Admin.Instance.fX509GetUID(myCert);
                             string mySerialNumber = net.Pkcs11Admin.Pkcs11Admin.Instance.fX509GetSerial(myCert);
                             uNgayBD = net.Pkcs11Admin.Pkcs11Admin.Instance.fX509GetNgayBatDau(myCert);

@@ -39,7 +39,7 @@ namespace PKCS_Standard
                 _request.AddHeader("Content-Type", "multipart/form-data");
                 _request.AddParameter("text/json", _jsonBody, ParameterType.RequestBody);
 
-                RestResponse response = _client.Execute(_request);
+                IRestResponse response = _client.Execute(_request);
                 JsonDeserializer deserial = new JsonDeserializer();
                 objToken = deserial.Deserialize<ObjToken>(response);
             }
