@@ -1,5 +1,9 @@
+using System;
+using System.Text;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using PKCS_Standard;
+using PKCS_Standard.common;
 using Xunit;
 
 namespace Security.Tests
@@ -45,6 +49,36 @@ namespace Security.Tests
         public void IdentifierTakesThePrefixesOidPidSidWithSpacesAndCaseIgnored(string dinhdanh, string message)
         {
             Assert.Equal(message, Validate(dinhdanh, "abc", "12345"));
+        }
+    
+        /// <summary>
+        /// Asks the service for the electronic certificate of a customer whom the data holds with
+        /// the security string BM123456.
+        /// </summary>
+        static ObjRespone Download(string taikhoan, string chuoibaomat)
+        {
+            string customer = "OID" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            Service.Edit(json => ((JArray)json["customers"]).Add(JObject.FromObject(new { taikhoan = customer, chuoibaomat = "BM123456" })));
+            using (var screen = new TaiGCNDienTu())
+                return screen.taigiaychungnhanAPI(Services.loginAPI().token, new TaiGCN { taikhoan = taikhoan ?? customer, chuoibaomat = chuoibaomat });
+        }
+
+        [Fact]
+        public void DownloadGivesThePdfThatTheServiceMadeForTheIdentifier()
+        {
+            ObjRespone answer = Download(null, "BM123456");
+
+            Assert.Equal(1, answer.status);
+            string pdf = Encoding.ASCII.GetString(Convert.FromBase64String(answer.data));
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("OID", pdf);
+        }
+
+        [Fact]
+        public void DownloadRefusesAWrongSecurityStringAndAnUnknownIdentifier()
+        {
+            Assert.Equal(6, Download(null, "BM000000").status);
+            Assert.Equal(2, Download("OID0000000000", "BM123456").status);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Security.Tests
     {
         readonly Token token = new Token();
 
-        static ObjInfoCertificate EnterPin(string pin, out System.Collections.Generic.List<string> messages)
+        internal static ObjInfoCertificate EnterPin(string pin, out System.Collections.Generic.List<string> messages)
         {
             using (var frm = new frm_PIN("", 0, 0, "", 4))
             {
