@@ -50,8 +50,6 @@ namespace net.Pkcs11Admin
         /// </summary>
         public int fPkcsReadCert(string pin, out string maToken, out string base64Cert)
         {
-            maToken = null;
-            base64Cert = null;
             string found = null, cert = null;
             int status = OnTokens(pin, null, (tokenSerial, session, handle, value) =>
             {
@@ -79,9 +77,7 @@ namespace net.Pkcs11Admin
                 deleted = true;
                 return true;
             });
-            if (result != SUCCESS)
-                return result;
-            return deleted ? SUCCESS : NO_CERTIFICATE;
+            return result == SUCCESS && !deleted ? NO_CERTIFICATE : result;
         }
 
         /// <summary>

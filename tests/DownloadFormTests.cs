@@ -50,7 +50,7 @@ namespace Security.Tests
         {
             Assert.Equal(message, Validate(dinhdanh, "abc", "12345"));
         }
-    
+
         /// <summary>
         /// Asks the service for the electronic certificate of a customer whom the data holds with
         /// the security string BM123456.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using PKCS_Standard;
@@ -10,7 +11,7 @@ namespace Security.Tests
     {
         readonly Token token = new Token();
 
-        internal static ObjInfoCertificate EnterPin(string pin, out System.Collections.Generic.List<string> messages)
+        internal static ObjInfoCertificate EnterPin(string pin, out List<string> messages)
         {
             using (var frm = new frm_PIN("", 0, 0, "", 4))
             {
@@ -25,7 +26,7 @@ namespace Security.Tests
         [Fact]
         public void PinDialogReadsTheTokensCertificate()
         {
-            System.Collections.Generic.List<string> messages;
+            List<string> messages;
             ObjInfoCertificate info = EnterPin(Token.Pin, out messages);
 
             Assert.Empty(messages);
@@ -38,7 +39,7 @@ namespace Security.Tests
         [Fact]
         public void PinDialogTellsAWrongPin()
         {
-            System.Collections.Generic.List<string> messages;
+            List<string> messages;
             ObjInfoCertificate info = EnterPin("000000", out messages);
 
             Assert.Equal(new[] { "Mã PIN không đúng." }, messages);
