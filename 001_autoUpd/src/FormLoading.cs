@@ -227,6 +227,7 @@ namespace autoUpd
                 if (e.Error != null)
                 {
                     //Neu co loi khac rong thi
+                    throw e.Error;
                 }
                 else if (e.UserState != null)
                 {
@@ -250,7 +251,7 @@ namespace autoUpd
             {
                 double bytesIn = double.Parse(e.BytesReceived.ToString());
                 double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
-                ProcessBar.Maximum = (int)e.TotalBytesToReceive;
+                ProcessBar.Maximum = (int)Math.Max(totalBytes, bytesIn);
                 if (bytesIn == 0)
                     ProcessBar.Value = ProcessBar.Maximum;
                 else
