@@ -51,6 +51,28 @@ namespace Security.Tests
             Assert.Equal(message, Validate(dinhdanh, "abc", "12345"));
         }
 
+        [Fact]
+        public void EnterInTheCaptchaBoxSubmitsAndLeavesTheBoxReadyForTheNextCaptcha()
+        {
+            using (var form = new Form())
+            {
+                var screen = new TaiGCNDienTu();
+                form.Controls.Add(screen);
+                form.Show();
+                var captcha = Ui.Get<TextBox>(screen, "txt_captcha");
+                captcha.Text = "00000";
+
+                var messages = Ui.Run(() =>
+                {
+                    Ui.Call(captcha, "WndProc", Message.Create(captcha.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero));
+                    Ui.Call(captcha, "WndProc", Message.Create(captcha.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero));
+                });
+
+                Assert.Equal(new[] { "Nhập sai mã captcha\r\nĐịnh danh không được để trống\r\nMã bảo mật không được để trống\r\n" }, messages);
+                Assert.Equal("", captcha.Text);
+            }
+        }
+
         /// <summary>
         /// Asks the service for the electronic certificate of a customer whom the data holds with
         /// the security string BM123456.

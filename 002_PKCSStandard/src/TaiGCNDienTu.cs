@@ -77,9 +77,10 @@ namespace PKCS_Standard
             // box.
             this.character = GenerateCoupon(5);
             Bitmap bmp = new Bitmap(pic_captcha.Width, pic_captcha.Height);
-            Font font = new Font("Arial", 24, FontStyle.Bold, GraphicsUnit.Pixel);
-            Graphics gfx = Graphics.FromImage(bmp);
-            gfx.DrawString(this.character.ToString(), font, Brushes.Green, new Point(0, 0));
+            using (Font font = new Font("Arial", 24, FontStyle.Bold, GraphicsUnit.Pixel))
+            using (Graphics gfx = Graphics.FromImage(bmp))
+                gfx.DrawString(this.character.ToString(), font, Brushes.Green, new Point(0, 0));
+            pic_captcha.Image?.Dispose();
             pic_captcha.Image = bmp;
 
             // The previous answer is cleared so it cannot be submitted against the new code.
@@ -278,6 +279,8 @@ namespace PKCS_Standard
                                 }
                                 catch (Exception) { message = "Lưu giấy chứng nhận điện tử thất bại"; }
                             }
+                            else
+                                return;
                         }
                     }
                     else if (obj.status == 2)
@@ -314,7 +317,9 @@ namespace PKCS_Standard
         {
             if (e.KeyChar == (char)Keys.Enter)
             {
-                // Pressing Enter in the captcha box submits exactly as the download button does.
+                // Pressing Enter in the captcha box submits exactly as the download button does,
+                // and is handled, so no line break lands in the box that the submit cleared.
+                e.Handled = true;
                 btn_bot_Click(new object(), new EventArgs());
             }
         }
