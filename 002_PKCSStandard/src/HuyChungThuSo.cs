@@ -115,18 +115,23 @@ namespace PKCS_Standard
                                     if (status == 100)
                                     {
                                         requestCheckKQ.baohuy_trangthai = "4";
-                                        // The report's result is not checked, so the grid row and
-                                        // success message appear even if this call fails.
+                                        // The grid row and success message appear only when the
+                                        // server has recorded the revocation (status 1).
                                         ObjRespone objResult = ketquaHuyCTS(token, requestCheckKQ);
-                                        ObjInfoCertificate info = new ObjInfoCertificate();
-                                        info.serialNumber = mySerialNumber;
-                                        info.certNgayBD = uNgayBD;
-                                        info.certNgayKT = uNgayKT;
-                                        info.statusInstall = "Đã xóa";
-                                        // Rows accumulate in the binding source. This control adds
-                                        // rows but never removes them.
-                                        objInfoCertificateBindingSource.Add(info);
-                                        MessageBox.Show("Hủy chứng thư số thành công.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                        if (objResult.status == 1)
+                                        {
+                                            ObjInfoCertificate info = new ObjInfoCertificate();
+                                            info.serialNumber = mySerialNumber;
+                                            info.certNgayBD = uNgayBD;
+                                            info.certNgayKT = uNgayKT;
+                                            info.statusInstall = "Đã xóa";
+                                            // Rows accumulate in the binding source. This control adds
+                                            // rows but never removes them.
+                                            objInfoCertificateBindingSource.Add(info);
+                                            MessageBox.Show("Hủy chứng thư số thành công.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                        }
+                                        else
+                                            MessageBox.Show("Hủy chứng thư số thất bại. Vui lòng thử lại sau.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                     else
                                     {
