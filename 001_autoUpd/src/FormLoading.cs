@@ -249,8 +249,8 @@ namespace autoUpd
         {
             try
             {
-                double bytesIn = double.Parse(e.BytesReceived.ToString());
-                double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
+                double bytesIn = e.BytesReceived;
+                double totalBytes = e.TotalBytesToReceive;
                 ProcessBar.Maximum = (int)Math.Max(totalBytes, bytesIn);
                 if (bytesIn == 0)
                     ProcessBar.Value = ProcessBar.Maximum;
@@ -271,7 +271,6 @@ namespace autoUpd
 
         void bw_DoWork(object sender, DoWorkEventArgs e)
         {
-            BackgroundWorker worker = sender as BackgroundWorker;
             Extract();
         }
 
@@ -434,13 +433,10 @@ namespace autoUpd
         {
             try
             {
-                List<UpdateAppLocal> list5=new List<UpdateAppLocal>();
                 localVersion = LoadLocal();                
                 if (localVersion != null)
                 {
-                    list5.Add(localVersion);
-                    UpdateAppLocal docSite = list5[list5.Count - 1];
-                    foreach (VersionAppLocal va in docSite.item)
+                    foreach (VersionAppLocal va in localVersion.item)
                     {
                         versionCurrent = new Version(va.number);
                     }
