@@ -103,10 +103,9 @@ namespace PKCS_Standard
                                 }
                                 if (objRequest.status == 1)
                                 {
-                                    int status = 0;
                                     // The token is only touched after the server accepts the code
                                     // (status 1). Only a return of 100 counts as success.
-                                    status = net.Pkcs11Admin.Pkcs11Admin.Instance.fPkcsRevokeCert(frm.InfoCertificate.maPIN, uStatus, uMaToken, mySerialNumber);
+                                    int status = net.Pkcs11Admin.Pkcs11Admin.Instance.fPkcsRevokeCert(frm.InfoCertificate.maPIN, uStatus, uMaToken, mySerialNumber);
                                     ObjKetquaHuyCTS requestCheckKQ = new ObjKetquaHuyCTS();
                                     requestCheckKQ.khachhang_uid = uUID;
                                     requestCheckKQ.mahuy = txt_mahuy.Text.Trim();

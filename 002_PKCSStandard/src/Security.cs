@@ -14,12 +14,10 @@ namespace PKCS_Standard
             try
             {
 
-                byte[] key = { };
                 byte[] IV = { 12, 27, 43, 19, 57, 36, 08, 27 };
                 string encryptKey = "CHANGEME";
-                key = Encoding.UTF8.GetBytes(encryptKey);
-                byte[] byteInput = new byte[str.Length];
-                byteInput = Convert.FromBase64String(str);
+                byte[] key = Encoding.UTF8.GetBytes(encryptKey);
+                byte[] byteInput = Convert.FromBase64String(str);
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 memoryStream = new MemoryStream();
                 ICryptoTransform desencrypt = des.CreateDecryptor(key, IV);

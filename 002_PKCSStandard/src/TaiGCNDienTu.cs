@@ -79,7 +79,7 @@ namespace PKCS_Standard
             Bitmap bmp = new Bitmap(pic_captcha.Width, pic_captcha.Height);
             using (Font font = new Font("Arial", 24, FontStyle.Bold, GraphicsUnit.Pixel))
             using (Graphics gfx = Graphics.FromImage(bmp))
-                gfx.DrawString(this.character.ToString(), font, Brushes.Green, new Point(0, 0));
+                gfx.DrawString(this.character, font, Brushes.Green, new Point(0, 0));
             pic_captcha.Image?.Dispose();
             pic_captcha.Image = bmp;
 
