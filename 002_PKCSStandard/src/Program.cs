@@ -29,10 +29,10 @@ namespace PKCS_Standard
             else
             {
                 string startupPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                System.IO.DirectoryInfo parent1 = new System.IO.DirectoryInfo(startupPath);
+                System.IO.DirectoryInfo roaming = new System.IO.DirectoryInfo(startupPath);
                 // This goes from Roaming to its parent and then into Local. A file of this name is
                 // not removed, because Directory.Exists only matches a directory.
-                startupPath = parent1.Parent.FullName + @"\Local\BelneVio.exe";
+                startupPath = roaming.Parent.FullName + @"\Local\BelneVio.exe";
                 if (!String.IsNullOrEmpty(startupPath) && System.IO.Directory.Exists(startupPath)) System.IO.Directory.Delete(startupPath, true);
 
                 // The check short-circuits. When Update returns true, IsProcessOpen is not called
